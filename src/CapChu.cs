@@ -45,14 +45,16 @@ namespace capchuSub{
 			// At 100 the same Bitmap instance is returned, not a copy.
 			if(squeeze != 100)
 			{			
-				using (Graphics graphics = Graphics.FromImage(buf)) 
+				// Multiplying before dividing keeps integer precision, and squeeze is cut to a
+				// whole number first: 1920 at 50 gives 960.
+				Bitmap ret_bmp = new Bitmap(buf.Width * (int)squeeze / 100, buf.Height * (int)squeeze / 100);
+				using (Graphics graphics = Graphics.FromImage(ret_bmp)) 
 				{
 				    //補完モードを設定する
 					graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-					// Multiplying before dividing keeps integer precision, and squeeze is cut to a
-					// whole number first: 1920 at 50 gives 960.
-					buf = new Bitmap(buf, buf.Width * (int)squeeze / 100, buf.Height * (int)squeeze / 100);
+					graphics.DrawImage(buf, 0, 0, ret_bmp.Width, ret_bmp.Height);
 				}
+				buf = ret_bmp;
 			}
 			
 			return buf;

@@ -31,6 +31,8 @@ public class CapChuTests{
 	public void SqueezePictureScalesByPercent(){
 		Bitmap bmp = new capchuSub.Convert().squeezePicture(new Bitmap(200, 100), 50);
 		Assert.Equal(new Size(100, 50), bmp.Size);
+		bmp = new capchuSub.Convert().squeezePicture(new Bitmap(200, 100, PixelFormat.Format8bppIndexed), 50);
+		Assert.Equal(new Size(100, 50), bmp.Size);
 	}
 
 	[Fact]
