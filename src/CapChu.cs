@@ -25,9 +25,9 @@ namespace capchuSub{
 				}
 			}
 						//他の画像フォーマット用のエンコーダは、同様にして記述する
-			EncoderParameter qPram = new EncoderParameter(Encoder.Quality, (long)quality);
+			EncoderParameter qualityParam = new EncoderParameter(Encoder.Quality, (long)quality);
 			encParams = new EncoderParameters(1);   //使用するParameter数
-			encParams.Param[0] = qPram;
+			encParams.Param[0] = qualityParam;
 			
 		}
 	}
