@@ -84,7 +84,6 @@ namespace capchuSub{
             {
                 // 画像を指定したサイズで指定した座標(X、Y)へ描画  
                 graphics.DrawImage(buf, 0, 0, x, y);
-                graphics.Dispose();
             }
 
             return ret_bmp;
