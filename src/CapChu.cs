@@ -106,8 +106,7 @@ namespace capchuSub{
 		public void playSound()
 		{
 			Stream stream = Resources.f4_shutter;
-			System.Media.SoundPlayer player =
-				new System.Media.SoundPlayer(stream);
+			SoundPlayer player = new SoundPlayer(stream);
 			
 		    // 再生が終了するまで待機する
 			player.PlaySync();
